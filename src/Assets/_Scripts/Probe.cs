@@ -92,7 +92,7 @@ public class Probe : BaseItem {
 
 	void AddResearch(Organism organism, string behaviour)
 	{
-		if(!m_isAttached)
+		if(!m_isAttached && Time.time <= m_shutdownTime)
 		{
 			ResearchData data = new ResearchData(organism, behaviour);
 			if(!m_researchData.ContainsKey(organism.name + " " + behaviour))

@@ -7,15 +7,19 @@ public class Cycle : BehaviorNode
     float minReps;
     float maxReps;
     bool fixedCycle;
+    string m_name;
 
     public Cycle(float numberOfReps)
     {
+        m_name = IDGenerator.GetInstance().GetID();
         numReps = numberOfReps;
         fixedCycle = true;
     }
 
     public Cycle(float minNumberOfReps, float maxNumberOfReps)
     {
+        m_name = IDGenerator.GetInstance().GetID();
+        numReps = Random.Range(minNumberOfReps, maxNumberOfReps);
         minReps = minNumberOfReps;
         maxReps = maxNumberOfReps;
         fixedCycle = false;
@@ -23,6 +27,12 @@ public class Cycle : BehaviorNode
 
     public override void ResetControl(Agent agent)
     {
+        child.ResetControl(agent);
+        agent.ResetCounter(m_name);
+        if (!fixedCycle)
+        {
+            numReps = Random.Range(minReps, maxReps);
+        }
     }
 
     public override string nodeInfo(float numTabs)
@@ -32,7 +42,7 @@ public class Cycle : BehaviorNode
         {
             info += "\t";
         }
-        info += "Selector\n";
+        info += "Cycle\n";
 
        
             info += child.nodeInfo(numTabs + 1);
@@ -53,7 +63,21 @@ public class Cycle : BehaviorNode
 
     public override BehaviorLibrary.BehaviorResult Execute(Agent agent, object data)
     {
-        Debug.Log("this needs fixed");
-        return BehaviorLibrary.BehaviorResult.Failure;
+        switch (child.Execute(agent, data))
+        {
+            case BehaviorLibrary.BehaviorResult.Success:
+                agent.GetCounter(m_name);
+                if (agent.IncreaseCounter(m_name) < numReps)
+                {
+                    return BehaviorLibrary.BehaviorResult.Running;
+                }
+                ResetControl(agent);
+                return BehaviorLibrary.BehaviorResult.Success;
+
+            case BehaviorLibrary.BehaviorResult.Failure:
+                ResetControl(agent);
+                return BehaviorLibrary.BehaviorResult.Failure;
+        }
+        return BehaviorLibrary.BehaviorResult.Running;
     }
 }

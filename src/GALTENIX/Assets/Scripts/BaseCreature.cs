@@ -19,7 +19,7 @@ public class BaseCreature : Agent
     public float hostility;
     
 
-    static float actionDuration;
+    float actionDuration;
     static float eatDuration = 10;
     static float learningDuration = 0.8f;
     static float studyDuration = 3.5f;
@@ -115,7 +115,23 @@ public class BaseCreature : Agent
         animation.CrossFade("idle");
         playerTransform = GameObject.FindWithTag("Player").transform;
         NearbyPeers = new List<BaseCreature>();        
-        KnownResourceNodes = new List<ResourceNode>();        
+        if (KnownResourceNodes == null) KnownResourceNodes = new List<ResourceNode>();        
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.tag == "Creature")
+        {
+            NearbyPeers.Add((BaseCreature)other.GetComponent(typeof(BaseCreature)));
+        }
+    }
+
+    void OnTriggerExit(Collider other)
+    {
+        if (other.tag == "Creature")
+        {
+            NearbyPeers.Remove((BaseCreature)other.GetComponent(typeof(BaseCreature)));
+        }
     }
 
     public void AddResource(ResourceNode node)
@@ -265,6 +281,20 @@ public class BaseCreature : Agent
 
     BehaviorLibrary.BehaviorResult canLearnNearby(Agent agent, object data)
     {
+        foreach (BaseCreature peer in NearbyPeers)
+        {
+            if (peer.teaching)
+            {
+                foreach (ResourceNode node in peer.KnownResourceNodes)
+                {
+                    if (!KnownResourceNodes.Contains(node))
+                    {
+                        return BehaviorLibrary.BehaviorResult.Success;
+                    }
+                }
+            }
+        }
+
         return BehaviorLibrary.BehaviorResult.Failure;
     }
     //Movement

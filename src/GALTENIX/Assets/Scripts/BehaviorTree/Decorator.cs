@@ -6,16 +6,18 @@ public class Decorator : BehaviorNode
 	Execute m_action;
 	string m_name;
 
-	public Decorator(BehaviorNode decoratedNode)
+	public Decorator(BehaviorNode decoratedNode, Execute actionFunction)
 	{
 		m_node = decoratedNode;
+		m_action = actionFunction;
 
 		m_name = "Unnamed Decorator";
 	}
 
-	public Decorator(BehaviorNode decoratedNode, string nodeName)
+	public Decorator(BehaviorNode decoratedNode, Execute actionFunction, string nodeName)
 	{
 		m_node = decoratedNode;
+		m_action = actionFunction;
 	
 		m_name = nodeName;
 
