@@ -78,7 +78,6 @@ public static class Scenes
         behaviour.favoriteResourceType = favoriteResourceType;
         behaviour.hungerThreshold = 50;
         behaviour.fatigueThreshold = 100;
-        behaviour.lonleynessThreshold = 1;
         behaviour.sleepIcon = Art("sleepIcon", 64, 64);
         behaviour.playIcon = Art("playIcon", 64, 64);
         behaviour.teachIcon = Art("teachIcon", 64, 64);

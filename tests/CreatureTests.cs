@@ -43,6 +43,7 @@ public class CreatureTests
         creature.transform.position = creature.home + new Vector3(40, 0, 0);
         creature.fatigue = 200;
         FramesUntil(() => creature.organismData.m_behaviour == "Sleeping");
+        Assert.Contains(Game.Screen(), line => line.StartsWith("Label \"sleepIcon\""));
         FramesUntil(() => creature.fatigue < 1);
         Assert.True(Flat(creature.home, creature.transform.position) <= 5);
     }

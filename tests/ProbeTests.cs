@@ -28,6 +28,7 @@ public class ProbeTests
         Walk(probe.transform.position);
         Assert.False(probe.m_isAttached);
         Walk(probe.transform.position + new Vector3(0, 0, 25));
+        Assert.Equal("active", probe.animation.playing);
         Organism seen = Creature("Glowback").organismData;
         seen.transform.position = probe.transform.position + new Vector3(12, -2.93f, 0);
         HashSet<string> behaviours = new HashSet<string> { seen.m_behaviour };
@@ -40,6 +41,7 @@ public class ProbeTests
         Assert.NotEmpty(research);
         Assert.All(research, r => { Assert.Equal("Glowback", r.Name); Assert.Contains(r.Behaviour, behaviours); });
         // Its ten seconds are over: it records nothing more.
+        Assert.Equal("idle", probe.animation.playing);
         Creature("Stiltwalker").transform.position = probe.transform.position + new Vector3(-12, -2.93f, 0);
         Game.Frames(10);
         Assert.Equal(research.Length, probe.ResearchData.Count);

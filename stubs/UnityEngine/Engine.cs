@@ -100,6 +100,7 @@ namespace UnityEngine
         static void Remove(GameObject o)
         {
             o.dead = true;
+            o.transform.SetParent(null);
             objects.Remove(o);
             changed = true;
         }

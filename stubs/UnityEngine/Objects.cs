@@ -57,7 +57,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            Engine.destroyed.Add(obj as GameObject ?? ((Component)obj).gameObject);
+            Engine.destroyed.Add((GameObject)obj);
         }
 
         public static void DontDestroyOnLoad(Object target)
@@ -158,9 +158,7 @@ namespace UnityEngine
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public Transform transform { get { return gameObject.transform; } }
         public Animation animation { get { return GetComponent<Animation>(); } }
-        public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
         public Collider collider { get { return GetComponent<Collider>(); } }
-        public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public NetworkView networkView { get { return GetComponent<NetworkView>(); } }
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }

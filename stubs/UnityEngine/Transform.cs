@@ -5,8 +5,8 @@ namespace UnityEngine
 {
     public class Transform : Component
     {
-        public Vector3 localPosition = Vector3.zero;
-        public Quaternion localRotation = Quaternion.identity;
+        internal Vector3 localPosition = Vector3.zero;
+        internal Quaternion localRotation = Quaternion.identity;
         public Vector3 localScale = new Vector3(1, 1, 1);
         Transform m_parent;
         internal List<Transform> children = new List<Transform>();
