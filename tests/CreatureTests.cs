@@ -57,17 +57,24 @@ public class CreatureTests
         Game.Frames(50);
         Assert.Equal("Going somwhere", creature.organismData.m_behaviour);
         Assert.True(Vector3.Distance(Game.Player.transform.position, creature.transform.position) > 18);
+        Assert.Equal(away.z, creature.transform.position.z, 1);
     }
 
     [Fact]
-    public void CreatureStudiesATeachingPeerAndLearnsItsFoodTree()
+    public void CreatureStudiesATeachingPeerAndLearnsItsFoodTreesButNotOnceThePeerSleeps()
     {
-        BaseCreature teacher = creatures[0], student = creatures.First(c => !c.KnownResourceNodes.Contains(teacher.KnownResourceNodes[1]));
+        BaseCreature teacher = creatures[0], student = creatures[1];
+        teacher.hungerThreshold = student.hungerThreshold = 1000;
         student.KnownResourceNodes.Clear();
-        student.KnownResourceNodes.Add(teacher.KnownResourceNodes[0]);
         teacher.transform.position = away;
         student.transform.position = away + new Vector3(5, 0, 0);
         bool studied = false;
-        FramesUntil(() => (studied |= student.organismData.m_behaviour == "Studying") && student.KnownResourceNodes.Contains(teacher.KnownResourceNodes[1]));
+        FramesUntil(() => (studied |= student.organismData.m_behaviour == "Studying") && teacher.KnownResourceNodes.All(student.KnownResourceNodes.Contains));
+
+        teacher.home = teacher.transform.position;
+        teacher.fatigue = 200;
+        FramesUntil(() => teacher.organismData.m_behaviour == "Sleeping");
+        student.KnownResourceNodes.Clear();
+        for (int i = 0; i < 300; i++, Game.Frames(1)) Assert.NotEqual("Studying", student.organismData.m_behaviour);
     }
 }

@@ -58,14 +58,22 @@ public class ScriptTests
         Assert.Equal(1, clone.GetComponent<Recorder>().triggers);
     }
 
-    [Fact]
-    public void AvoidTurnsAwayFromAColliderAhead()
+    [Theory]
+    [InlineData(false, false, 0.707f, 0.707f)]
+    [InlineData(true, false, -0.707f, 0.707f)]
+    [InlineData(true, true, 0, -1)]
+    public void AvoidTurnsRightThenLeftThenBackFromCollidersAhead(bool rightBlocked, bool leftBlocked, float x, float z)
     {
+        Vector3 start = new Vector3(-10, 0, 0);
         GameObject o = new GameObject("avoider");
+        o.transform.position = start;
         o.AddComponent<Avoid>().radius = 2;
-        Ball("rock", new Vector3(0, 0, 1.5f), 0.5f);
+        Ball("rock", start + new Vector3(0, 0, 1.5f), 0.5f);
+        if (rightBlocked) Ball("right", start + new Vector3(1, 0, 1), 0.5f);
+        if (leftBlocked) Ball("left", start + new Vector3(-1, 0, 1), 0.5f);
         Engine.Frame();
-        Assert.True(o.transform.forward.x < -0.5f);
+        Assert.Equal(x, o.transform.forward.x, 2);
+        Assert.Equal(z, o.transform.forward.z, 2);
     }
 
     [Fact]

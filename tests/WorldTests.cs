@@ -15,6 +15,8 @@ public class WorldTests
         Assert.InRange(trees.Length, 36 * 5, 36 * 7);
         ResourceNode[] food = Engine.objects.Select(o => o.GetComponent<ResourceNode>()).Where(n => n != null).ToArray();
         Assert.NotEmpty(food);
+        string[] textures = Engine.objects.Select(o => o.GetComponent<Renderer>()).Where(r => r != null && r.material.mainTexture != null).Select(r => r.material.mainTexture.name).ToArray();
+        Assert.Subset(textures.ToHashSet(), new[] { "level1Tex1", "level2Tex1", "level3Tex1", "foodTextures2" }.ToHashSet());
         BaseCreature[] creatures = Engine.objects.Select(o => o.GetComponent<BaseCreature>()).Where(c => c != null).ToArray();
         Assert.NotEmpty(creatures);
         Assert.All(creatures, c =>
@@ -25,7 +27,7 @@ public class WorldTests
             Assert.All(c.KnownResourceNodes, node => Assert.Contains(node, food.Where(n => n.type == c.favoriteResourceType)));
         });
         Engine.Key("space");
-        Assert.Equal("0\n1\n\n", Game.Output(() => Game.Frames(1)));
+        Assert.Equal("11\n10\n0\n12\n1\n2\n\n", Game.Output(() => Game.Frames(1)));
     }
 
     [Fact]

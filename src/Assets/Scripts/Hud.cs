@@ -35,7 +35,7 @@ public class Hud : MonoBehaviour
             Rect areaToDisplay = new Rect(10, (Screen.height - 100), (300), (100));
             
             GUILayout.BeginArea(areaToDisplay);
-            GUILayout.BeginScrollView(m_scrollViewVector);
+            m_scrollViewVector = GUILayout.BeginScrollView(m_scrollViewVector);
 
             GUILayout.BeginVertical();
             foreach (DictionaryEntry entry in m_researchData)

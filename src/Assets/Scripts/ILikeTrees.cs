@@ -31,9 +31,9 @@ public class ILikeTrees : MonoBehaviour {
 	{
 		bool hasFood = false;
 		float hasFoodCheck = Random.value;
-        int foodType = Random.Range(0, foodParts.Length - 1);
-        int foodTexture = Random.Range(0, foodTextures.Length - 1);
-        int tex = Random.Range(0, level1Tex.Length - 1);
+        int foodType = Random.Range(0, foodParts.Length);
+        int foodTexture = Random.Range(0, foodTextures.Length);
+        int tex = Random.Range(0, level1Tex.Length);
 
         int roll = 5;
 		Vector3 tempPosition,top,newTop;

@@ -31,16 +31,16 @@ public class Avoid : MonoBehaviour {
 			{
 				if(Physics.Raycast(transform.position, leftDir, radius))
 				{
-					transform.LookAt(transform.TransformPoint(transform.position - forward));
+					transform.LookAt(transform.position - forward);
 				}
 				else
 				{
-					transform.LookAt(transform.TransformPoint(transform.position + leftDir));
+					transform.LookAt(transform.position + leftDir);
 				}
 			}
 			else
 			{
-				transform.LookAt(transform.TransformPoint(transform.position + leftDir));
+				transform.LookAt(transform.position + rightDir);
 			}
 		}
 	}

@@ -191,7 +191,7 @@ public class BaseCreature : Agent
                 sprint = 0.2f;
             }
 
-            transform.Translate(new Vector3(movementVec.x * 0.2f + sprint, 0, movementVec.z * 0.2f + sprint));
+            transform.Translate(new Vector3(movementVec.x * (0.2f + sprint), 0, movementVec.z * (0.2f + sprint)));
             fatigue += 0.001f;
         }
           
@@ -269,7 +269,7 @@ public class BaseCreature : Agent
         {
             foreach (ResourceNode node in KnownResourceNodes)
             {
-                if (peer.KnownResourceNodes.Contains(node))
+                if (!peer.KnownResourceNodes.Contains(node))
                 {
                     return BehaviorLibrary.BehaviorResult.Success;
                 }
@@ -377,6 +377,7 @@ public class BaseCreature : Agent
         if (actionDuration > teachDuration)
         {
             actionDuration = 0;
+            teaching = false;
             currentIcon = null;
             return BehaviorLibrary.BehaviorResult.Success;
         }
