@@ -26,8 +26,8 @@ public class Hud : MonoBehaviour
     }
     void OnGUI()
     {
-        Rect width = new Rect(Screen.width - 100, Screen.height - 50, 100, 100);
-        GUI.Label(width, "$" + m_cashAmount);
+        Rect cashRect = new Rect(Screen.width - 100, Screen.height - 50, 100, 100);
+        GUI.Label(cashRect, "$" + m_cashAmount);
 
         if (m_displayResearch)
         {

@@ -37,12 +37,12 @@ public class ResourceNodes
 
     public void printNodes()
     {
-        String asdf = "";
+        String nodeTypes = "";
         foreach (int key in nodeList.Keys)
         {
-            asdf += key + "\n";
+            nodeTypes += key + "\n";
         }
 
-        Debug.Log(asdf);
+        Debug.Log(nodeTypes);
     }
 }

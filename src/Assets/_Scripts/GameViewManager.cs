@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 public class GameViewManager : MonoBehaviour {
-	Hashtable m_gameViewManager = new Hashtable();
+	Hashtable m_gameViews = new Hashtable();
 
 	// Use this for initialization
 	void Start () {
@@ -16,17 +16,17 @@ public class GameViewManager : MonoBehaviour {
 	
 	public void AddGameView(NetworkView networkView, BaseGameView gameView)
 	{
-		m_gameViewManager.Add(networkView, gameView);
+		m_gameViews.Add(networkView, gameView);
 	}
 	
 	public void RemoveGameView(NetworkView networkView)
 	{
-		m_gameViewManager.Remove(networkView);
+		m_gameViews.Remove(networkView);
 	}
 	
 	public void BroadcastEvent(BaseEvents eventType)
 	{
-		foreach(DictionaryEntry d in m_gameViewManager)
+		foreach(DictionaryEntry d in m_gameViews)
 		{
 			((BaseGameView)d.Value).HandleEvent(eventType);
 		}

@@ -37,12 +37,12 @@ public class AnimatedGUITexture : MonoBehaviour {
  
         float xOffset = -(image.width/frames * currentFrame);
  
-        Rect drawLocation2 = new Rect(xOffset, 
+        Rect stripLocation = new Rect(xOffset, 
 			0,
 			1000,
 			1000);
  
-        GUI.Label(drawLocation2, (Texture)image);
+        GUI.Label(stripLocation, (Texture)image);
         GUI.EndGroup();
     }
 }
