@@ -21,7 +21,7 @@ public class FireProjectileCommand : BaseCommand
 				m_clone.rigidbody.velocity = m_actor.transform.TransformDirection(new Vector3 (20, 0, 0));
 				m_clone.tag = "Projectile";
 				
-				Physics.IgnoreCollision (m_clone.collider, m_actor.transform.transform.collider);
+				Physics.IgnoreCollision (m_clone.collider, m_actor.collider);
 
 		}
 }

@@ -31,7 +31,6 @@ public class Hud : MonoBehaviour
 
         if (m_displayResearch)
         {
-            string stringToDisplay = "";
             Rect areaToDisplay = new Rect(10, (Screen.height - 100), (300), (100));
             
             GUILayout.BeginArea(areaToDisplay);

@@ -35,7 +35,6 @@ public class ILikeTrees : MonoBehaviour {
         int foodTexture = Random.Range(0, foodTextures.Length);
         int tex = Random.Range(0, level1Tex.Length);
 
-        int roll = 5;
 		Vector3 tempPosition,top,newTop;
 		tempPosition = new Vector3(0,0,0);
 		top = tempPosition;
@@ -131,7 +130,6 @@ public class ILikeTrees : MonoBehaviour {
 	}
     public Vector3 convertPolarToRect(float angle, float radius)
     {
-        Vector3 rect = new Vector3(Mathf.Cos(angle * Mathf.Deg2Rad) * radius, 0, Mathf.Sin(angle * Mathf.Deg2Rad) * radius);
-        return rect;
+        return new Vector3(Mathf.Cos(angle * Mathf.Deg2Rad) * radius, 0, Mathf.Sin(angle * Mathf.Deg2Rad) * radius);
     }
 }

@@ -30,14 +30,13 @@ public class WorldGenerator : MonoBehaviour {
     void generateSector(Vector2 Location)
     {
        int numTrees = Random.Range(5, 8);
-       GameObject newZone = Zone;
        GameObject newTree;
        GameObject newZoneObject;
        ZoneData thisZone;
        List<Vector2> treePositionList = new List<Vector2>();
        float zoneRadius = ZoneData.zoneWidth/2;
        Rect thisZoneRect = new Rect(Location.x * ZoneData.zoneWidth - zoneRadius, Location.y * ZoneData.zoneWidth - zoneRadius, Location.x * ZoneData.zoneWidth + zoneRadius, Location.y * ZoneData.zoneWidth + zoneRadius);
-       newZoneObject = (GameObject)Instantiate(newZone, new Vector3(Location.x * ZoneData.zoneWidth, 0, Location.y * ZoneData.zoneWidth), Quaternion.identity);
+       newZoneObject = (GameObject)Instantiate(Zone, new Vector3(Location.x * ZoneData.zoneWidth, 0, Location.y * ZoneData.zoneWidth), Quaternion.identity);
        thisZone = (ZoneData)newZoneObject.GetComponent(typeof(ZoneData));
 
        for (int i = 0; i < numTrees; )

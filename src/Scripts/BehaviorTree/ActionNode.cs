@@ -10,13 +10,12 @@ class ActionNode : BehaviorNode
         : base()
     {
         m_ActionName = "UnnamedActionNode";
-        m_action = actionFunction.Invoke;
+        m_action = actionFunction;
     }
 
     public ActionNode(Execute actionFunction, string actionName)
     {
-        m_ActionName = "UnnamedActionNode";
-        m_action = actionFunction.Invoke;
+        m_action = actionFunction;
         m_ActionName = actionName;
     }
 

@@ -42,7 +42,7 @@ public class AnimatedGUITexture : MonoBehaviour {
 			1000,
 			1000);
  
-        GUI.Label(stripLocation, (Texture)image);
+        GUI.Label(stripLocation, image);
         GUI.EndGroup();
     }
 }
