@@ -67,9 +67,9 @@ public class ZoneData : MonoBehaviour {
                 zbound1 = transform.position.z - zoneWidth;
             }
 
-            Color left = blendedColor(playerPosition.position.x, xbound2, xbound1, theGenerator.getZoneColor(new Vector2(xbound1,zbound1)), theGenerator.getZoneColor(new Vector2(xbound2,zbound1)),1f);
-            Color right = blendedColor(playerPosition.position.x, xbound2, xbound1, theGenerator.getZoneColor(new Vector2(xbound1,zbound2)), theGenerator.getZoneColor(new Vector2(xbound2,zbound2)), 1f);
-            Color final = blendedColor(playerPosition.position.z, zbound1, zbound2, right, left, 1f);
+            Color bottom = blendedColor(playerPosition.position.x, xbound2, xbound1, theGenerator.getZoneColor(new Vector2(xbound1,zbound1)), theGenerator.getZoneColor(new Vector2(xbound2,zbound1)),1f);
+            Color top = blendedColor(playerPosition.position.x, xbound2, xbound1, theGenerator.getZoneColor(new Vector2(xbound1,zbound2)), theGenerator.getZoneColor(new Vector2(xbound2,zbound2)), 1f);
+            Color final = blendedColor(playerPosition.position.z, zbound1, zbound2, top, bottom, 1f);
             RenderSettings.fogColor = final;
             Camera.main.backgroundColor = RenderSettings.fogColor;
         }
